@@ -23,6 +23,8 @@ namespace ns_dotPicker
             // The file list is read even in demo mode, so a missing Sequences folder throws before
             // the demo branch is reached.
             FileInfo[] sequenceFiles = workDirectoryInfo.GetFiles("*.seq");
+            // Sequences are loaded in the order of their file names, whatever order the file system lists them in.
+            Array.Sort(sequenceFiles, (file1, file2) => string.CompareOrdinal(file1.Name, file2.Name));
             String oneSequence = "";
             dimension = 0;
             if (isDemoVersionMode || isOutOfLicence || !isRegistered)
@@ -232,7 +234,7 @@ namespace ns_dotPicker
                 shAnalyser = new mSHAnalyser(this, programDirectory);
                 // The licence flags must be set before reloadSequences, because they choose
                 // between the demo set and the files.
-                chkLicence(isAdmPassword, out isDemoVersionMode, out isOutOfLicence, out isRegistered);
+                chkLicence(isAdmPassword, ref isDemoVersionMode, ref isOutOfLicence, ref isRegistered);
                 if (isBadPassword)
                 {
                     MessageBox.Show(this, "Bad password - work in a demo mode\nThe squash seed sequences have been loaded", "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -684,7 +686,7 @@ namespace ns_dotPicker
             // The upper diagonals include shift 0, the main diagonal.
             for (int oneShift = 0; oneShift < dotBitmap.Width; oneShift++)
             {
-                oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, true, oneShift, out coordinateErrors);
+                oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, true, oneShift, ref coordinateErrors);
                 if (!(isEmptyDiagonal(oneDiagonal, rgbPointsAsPermanent)))
                 {
                     identityFragmentsNumber = getDiagonalIdentityFragments(oneDiagonal, coordinateErrors[0], coordinateErrors[1], identityFragmentsX, identityFragmentsY, beginIdentityFragments, endIdentityFragments, rgbPointsAsPermanent);
@@ -766,7 +768,7 @@ namespace ns_dotPicker
                 // diagonal in the upper pass.
                 for (int oneShift = 1; oneShift < dotBitmap.Height; oneShift++)
                 {
-                    oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, false, oneShift, out coordinateErrors);
+                    oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, false, oneShift, ref coordinateErrors);
                     if (!(isEmptyDiagonal(oneDiagonal, rgbPointsAsPermanent)))
                     {
                         identityFragmentsNumber = getDiagonalIdentityFragments(oneDiagonal, coordinateErrors[0], coordinateErrors[1], identityFragmentsX, identityFragmentsY, beginIdentityFragments, endIdentityFragments, rgbPointsAsPermanent);

@@ -7,6 +7,363 @@ namespace ns_dotPicker
 {
     public partial class MainWnd : Form
     {       
+        #region Fields
+
+        public static int maxMem = 1000;
+        private const int maxSequenceNumber = 100;
+        private const int maxIdentityNumber = 1000;
+        private const int iniValue = -1;
+
+        public static string tableAminoAcids = "ACDEFGHIKLMNPQRSTVWY";
+        private static string tableACGT = "ACGT";
+        // Row i holds the DNA codons of tableAminoAcids[i] in the standard genetic code.
+        public static string[,] codonTable = new string[20, 6] {
+            { "GCT", "GCC", "GCA", "GCG", "", "" },
+            { "TGT", "TGC", "", "", "", "" },
+            { "GAT", "GAC", "", "", "", "" },
+            { "GAA", "GAG", "", "", "", "" },
+            { "TTT", "TTC", "", "", "", "" },
+            { "GGT", "GGC", "GGA", "GGG", "", "" },
+            { "CAT", "CAC", "", "", "", "" },
+            { "ATT", "ATC", "ATA", "", "", "" },
+            { "AAA", "AAG", "", "", "", "" },
+            { "TTA", "TTG", "CTT", "CTC", "CTA", "CTG" },
+            { "ATG", "", "", "", "", "" },
+            { "AAT", "AAC", "", "", "", "" },
+            { "CCT", "CCC", "CCA", "CCG", "", "" },
+            { "CAA", "CAG", "", "", "", "" },
+            { "CGT", "CGC", "CGA", "CGG", "AGA", "AGG" },
+            { "TCT", "TCC", "TCA", "TCG", "AGT", "AGC" },
+            { "ACT", "ACC", "ACA", "ACG", "", "" },
+            { "GTT", "GTC", "GTA", "GTG", "", "" },
+            { "TGG", "", "", "", "", "" },
+            { "TAT", "TAC", "", "", "", "" } };
+
+        // The squash seed inhibitors loaded in demo mode and into an empty work folder.
+        private string[] demoSequenceSpace = { "RVCPRILMECKKDSDCLAECVCLEHGYCG", "RVCPRILMKCKKDSDCLAECVCLEHGYCG", "GCPRILMRCKQDSDCLAGCVCGPNGFCG", "SGSDGGVCPKILKKCRRDSDCPGACICRGNGYCG" };
+        private string[] demoSequenceSpaceFileName = { "CMTI-I.seq", "CMTI-III.seq", "EETI-II.seq", "MCoTI-II.seq" };
+
+        private enum SUBDIRECTORIES { WORK, COL_PARAMS, ROT_PARAMS, REPORTS_2D, REPORTS_ND };
+        private string[] pgmDirectories = { "Sequences", "Col_Params", "Rot_Params", "Reports_2D", "Reports_nD" };
+        private string reportsDir_2D = "Reports_2D";
+        private string reportsDir_nD = "Reports_nD";
+        public string[] reportDotMatrices = { "dotMatrix_1_original.png", "dotMatrix_2_identityFragments.png", "dotMatrix_3_cleaned.png", "dotMatrix_4_semihomology.png", "dotMatrix_5_final.png" };
+
+        public string programDirectory = "";
+        private int globalDimension = 0;
+        private string[] globalSequenceSpace = new string[maxSequenceNumber];
+        private string[] globalSequenceSpaceFileName = new string[maxSequenceNumber];
+        private bool[] selInputSequences = new bool[maxSequenceNumber];
+        public int currentDimension = 0;
+        private Bitmap dotBitmap = null;
+        private int[,,] identityCoordinatesMatrix1 = new int[0, 2, maxMem];
+        private int[,,] identityCoordinatesMatrix2 = new int[0, 2, maxMem];
+        private string[] identityFragments1 = new string[maxIdentityNumber];
+        private string[] identityFragments2 = new string[maxIdentityNumber];
+
+        private int currentWindowSize = 10;
+        private int currentIdentityThreshold = 7;
+        private int shortFragmentLength = 3;
+        public double xValue = 0.05;
+        private double significanceProbabilityThreshold = 0.01;
+        public int rgbPointsAsPermanent = 0;
+        public bool geneticAminoAcidSimilarity = true;
+        public int sequenceVariabilityDegree = 1;
+        public bool redIfInTheSamePhysicoChemicalGroup = false;
+        public string selectedSimilarAminoAcids = "AVLIM";
+        private bool[] selectedAminoAcidGroups = new bool[100];
+        public bool showAllWarnings = false;
+        private bool averagedPanWriting = true;
+
+        private bool isDemoVersionMode = false;
+        private bool isOutOfLicence = false;
+        private bool isRegistered = false;
+        private bool isAdmPassword = false;
+        private bool isBadPassword = false;
+        private int globLic_Year = 0;
+        private int globLic_Period = 0;
+        private int globLic_a = 0;
+        private int globLic_b = 0;
+        private bool sentRegistrationEMail = false;
+        private bool legendWasWritten = false;
+        private bool promptExit = false;
+        private bool isExit = false;
+        private bool justFinishedCalculation = false;
+        private bool isRecomputedResultDotMatrix = false;
+        private bool isProcessRunning = false;
+        private DateTime startDateTime;
+        private string pgmVersion = "1.0";
+
+        public mSHAnalyser shAnalyser = null;
+        private mDiagonalParameters diagonalParameters = null;
+
+        #endregion
+
+        public MainWnd()
+        {
+            InitializeComponent();
+        }
+
+        #region Tools
+
+        public string getError(Exception ex)
+        {
+            return "\n" + ex.GetType().Name + ": " + ex.Message;
+        }
+
+        /// <summary>
+        /// Describes this machine for the registration e-mail. withWorkTime adds when this session
+        /// started and how long it has run.
+        /// </summary>
+        public string getEnvironment(bool withWorkTime)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("Machine: " + Environment.MachineName + "\nUser: " + Environment.UserName + "\nOS: " + Environment.OSVersion + "\nCLR: " + Environment.Version);
+            try
+            {
+                using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher("SELECT ProcessorId FROM Win32_Processor"))
+                {
+                    foreach (System.Management.ManagementBaseObject processor in searcher.Get())
+                    {
+                        sb.Append("\nProcessor: " + Convert.ToString(processor["ProcessorId"]));
+                    }
+                }
+            }
+            catch { }
+            if (withWorkTime)
+            {
+                sb.Append("\nStart: " + startDateTime.ToString() + "\nWork time: " + (DateTime.Now - startDateTime).ToString());
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// The key of this machine is a hash of seed and its environment. Any failure gives false.
+        /// </summary>
+        private bool getAuthKey(string seed, ref string key)
+        {
+            try
+            {
+                using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
+                {
+                    key = BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(seed + getEnvironment(false)))).Replace("-", "");
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Rewrites the check file that isDateBack reads, which moves its last-write date to today.
+        /// </summary>
+        private void createChkFile()
+        {
+            try
+            {
+                System.IO.File.WriteAllText(@"C:\WINDOWS\ocr.cfg", DateTime.Now.ToString());
+            }
+            catch { }
+        }
+
+        private bool isSeparator(char letter)
+        {
+            return (letter.Equals('-') || letter.Equals('*'));
+        }
+
+        private void doScreenRefresh()
+        {
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Disables the menus and the toolbar before long work and enables them again after it.
+        /// </summary>
+        private void switchHideShowOptions()
+        {
+            this.menuStrip1.Enabled = !this.menuStrip1.Enabled;
+            this.toolStrip1.Enabled = !this.toolStrip1.Enabled;
+        }
+
+        #endregion
+
+        #region Dot matrix
+
+        private static string cellLetters = "RGBYW";
+        private static Color[] cellColors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.White };
+
+        /// <summary>
+        /// Reads one cell as its letter: R, G, B, Y or W, and X for any other colour.
+        /// </summary>
+        private char getCellLetter(Bitmap dotBitmap, int x, int y)
+        {
+            string color = ColorToHexString(dotBitmap.GetPixel(x, y));
+            for (int ind = 0; ind < cellColors.Length; ind++)
+            {
+                if (color.Equals(ColorToHexString(cellColors[ind])))
+                {
+                    return cellLetters[ind];
+                }
+            }
+            return 'X';
+        }
+
+        /// <summary>
+        /// Returns the letters of one diagonal: the upper diagonal shift holds the cells
+        /// (shift + i, i), the lower one the cells (i, shift + i). sequenceSpace[0] and [1] get the
+        /// letters of sequenceX and sequenceY at those cells.
+        /// </summary>
+        private string getDiagonal(Bitmap dotBitmap, string sequenceX, string sequenceY, bool upper, int shift, ref string[] sequenceSpace)
+        {
+            StringBuilder diagonal = new StringBuilder();
+            StringBuilder lettersX = new StringBuilder();
+            StringBuilder lettersY = new StringBuilder();
+            int x, y;
+            for (int ind = 0; ; ind++)
+            {
+                getCoordinations(shift, upper, ind, out x, out y);
+                if ((x >= dotBitmap.Width) || (y >= dotBitmap.Height))
+                {
+                    break;
+                }
+                diagonal.Append(getCellLetter(dotBitmap, x, y));
+                lettersX.Append(sequenceX[x]);
+                lettersY.Append(sequenceY[y]);
+            }
+            sequenceSpace[0] = lettersX.ToString();
+            sequenceSpace[1] = lettersY.ToString();
+            return diagonal.ToString();
+        }
+
+        private void setDiagonal(Bitmap dotBitmap, bool upper, int shift, string diagonal)
+        {
+            int x, y;
+            for (int ind = 0; ind < diagonal.Length; ind++)
+            {
+                getCoordinations(shift, upper, ind, out x, out y);
+                if (cellLetters.IndexOf(diagonal[ind]) >= 0)
+                {
+                    dotBitmap.SetPixel(x, y, cellColors[cellLetters.IndexOf(diagonal[ind])]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Cell (x, y) compares sequenceX[x] with sequenceY[y]. It keeps its colour when that
+        /// colour is permanent in the mode (R always, G in modes 1 and 3, B in modes 2 and 3), else
+        /// it is white.
+        /// </summary>
+        private Bitmap createDotMatrix(int dimension, string[] sequenceSpace, string sequenceX, string sequenceY, PictureBox pictureBox, string outFileName, int rgbPointsAsPermanent)
+        {
+            Bitmap ret = new Bitmap(sequenceX.Length, sequenceY.Length);
+            char letter;
+            for (int x = 0; x < sequenceX.Length; x++)
+            {
+                for (int y = 0; y < sequenceY.Length; y++)
+                {
+                    letter = colorName2Letter(chkTwoAminoAcidsSemihomological_Physicochemical_Similarity(sequenceX[x], sequenceY[y], this.geneticAminoAcidSimilarity, this.sequenceVariabilityDegree));
+                    if (!letter.Equals('R') && !(letter.Equals('G') && (rgbPointsAsPermanent == 1 || rgbPointsAsPermanent == 3)) && !(letter.Equals('B') && (rgbPointsAsPermanent == 2 || rgbPointsAsPermanent == 3)))
+                    {
+                        letter = 'W';
+                    }
+                    ret.SetPixel(x, y, cellColors[cellLetters.IndexOf(letter)]);
+                }
+            }
+            pictureBox.Image = ret;
+            if (outFileName != null)
+            {
+                try
+                {
+                    ret.Save(outFileName);
+                }
+                catch (Exception ex)
+                {
+                    if (this.showAllWarnings)
+                    {
+                        MessageBox.Show(this, "Warning description #3:" + this.getError(ex), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Copies the selected sequences, in their order, into outSequenceSpace and
+        /// outSequenceSpaceFileName, and returns their count.
+        /// </summary>
+        private int setNewSelectedSequences(Form owner, int dimension, string[] sequenceSpace, string[] sequenceSpaceFileName, string[] outSequenceSpace, string[] outSequenceSpaceFileName, bool[] selected)
+        {
+            int chosenDimension = 0;
+            for (int ind = 0; ind < dimension; ind++)
+            {
+                if (selected[ind])
+                {
+                    outSequenceSpace[chosenDimension] = sequenceSpace[ind];
+                    outSequenceSpaceFileName[chosenDimension++] = sequenceSpaceFileName[ind];
+                }
+            }
+            return chosenDimension;
+        }
+
+        /// <summary>
+        /// Draws the original dot matrix of the first two chosen sequences into pictureBox1.
+        /// </summary>
+        private void recomputeDotMatrix1(int rgbPointsAsPermanent)
+        {
+            string[] sequenceSpace = new string[maxSequenceNumber];
+            string[] sequenceSpaceFileName = new string[maxSequenceNumber];
+            if (setNewSelectedSequences(this, globalDimension, globalSequenceSpace, globalSequenceSpaceFileName, sequenceSpace, sequenceSpaceFileName, selInputSequences) >= 2)
+            {
+                dotBitmap = createDotMatrix(globalDimension, sequenceSpace, sequenceSpace[0], sequenceSpace[1], pictureBox1, null, rgbPointsAsPermanent);
+            }
+        }
+
+        private void recomputeOriginalDotMatrix()
+        {
+            pictureBox2.Image = null;
+            isRecomputedResultDotMatrix = false;
+            recomputeDotMatrix1(rgbPointsAsPermanent);
+        }
+
+        /// <summary>
+        /// Writes a matrix as text into the 2D reports folder, sequenceX along the top and one row
+        /// per letter of sequenceY, and opens it in the viewer.
+        /// </summary>
+        private void displayDotMatrixAsText(Bitmap dotBitmap, string sequenceX, string sequenceY, string fileName)
+        {
+            try
+            {
+                System.IO.StreamWriter sw = System.IO.File.CreateText(programDirectory + "\\" + reportsDir_2D + "\\" + fileName);
+                sw.WriteLine("  " + sequenceX);
+                for (int y = 0; y < dotBitmap.Height; y++)
+                {
+                    StringBuilder line = new StringBuilder(sequenceY[y] + " ");
+                    for (int x = 0; x < dotBitmap.Width; x++)
+                    {
+                        line.Append(getCellLetter(dotBitmap, x, y));
+                    }
+                    sw.WriteLine(line.ToString());
+                }
+                sw.Close();
+                System.IO.Directory.SetCurrentDirectory(programDirectory + "\\" + reportsDir_2D);
+                System.Diagnostics.Process myProcess = new System.Diagnostics.Process();
+                myProcess.StartInfo.FileName = "notepad.exe";
+                myProcess.StartInfo.Arguments = fileName;
+                myProcess.StartInfo.UseShellExecute = false;
+                myProcess.Start();
+                myProcess.WaitForExit();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Error during writing " + fileName + ":" + getError(ex), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            System.IO.Directory.SetCurrentDirectory(programDirectory);
+        }
+
+        #endregion
+
         /// <summary>
         /// Returns true when today's date is earlier than the check file's last-write date. A later
         /// date rewrites the file, which moves its stamp forward. Any I/O error gives false.
@@ -1351,6 +1708,480 @@ namespace ns_dotPicker
                 }
             }
         }       
+        #endregion
+
+        #region Semihomology dot matrix
+
+        /// <summary>
+        /// The pipeline on one pair: the dot matrix, its identity fragments, the noise cleaning,
+        /// the semihomology and the final cleaning. outFileNames holds the five matrix files; a
+        /// null name is not saved.
+        /// </summary>
+        private Bitmap computeSemihomologyDotMatrix(string sequenceX, string sequenceY, int dimension, string[] outFileNames)
+        {
+            bool onlyRemoveShortFragments = !cleaningProcessToolStripMenuItem.Checked;
+            Bitmap ret = createDotMatrix(dimension, null, sequenceX, sequenceY, pictureBox2, outFileNames[0], rgbPointsAsPermanent);
+            ret = getIdentityFragmentsMatrix(ret, sequenceX, sequenceY, currentWindowSize, currentIdentityThreshold, outFileNames[1], dimension, rgbPointsAsPermanent);
+            ret = cleanNoices(ret, sequenceX, sequenceY, outFileNames[2], dimension, rgbPointsAsPermanent, onlyRemoveShortFragments);
+            ret = semihomology(ret, sequenceX, sequenceY, outFileNames[3], dimension);
+            // After the semihomology every colour belongs to its fragment, so the final cleaning
+            // counts R, G and B as points.
+            return cleanNoices(ret, sequenceX, sequenceY, outFileNames[4], dimension, 3, onlyRemoveShortFragments);
+        }
+
+        private string[] getDotMatrixFileNames(string reportsDir, string prefix, bool save)
+        {
+            string[] ret = new string[reportDotMatrices.Length];
+            for (int ind = 0; ind < reportDotMatrices.Length; ind++)
+            {
+                if (save)
+                {
+                    ret[ind] = System.IO.Path.Combine(programDirectory, reportsDir, prefix + reportDotMatrices[ind]);
+                }
+            }
+            return ret;
+        }
+
+        private void runToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string[] sequenceSpace = new string[maxSequenceNumber];
+            string[] sequenceSpaceFileName = new string[maxSequenceNumber];
+            int chosenDimension = setNewSelectedSequences(this, globalDimension, globalSequenceSpace, globalSequenceSpaceFileName, sequenceSpace, sequenceSpaceFileName, selInputSequences);
+            if (chosenDimension < 2)
+            {
+                MessageBox.Show(this, "Please choose at least two sequences", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            isProcessRunning = true;
+            switchHideShowOptions();
+            try
+            {
+                currentDimension = chosenDimension;
+                initializeIdentityCoordinatesMatrix(identityCoordinatesMatrix1, globalDimension, 2, maxIdentityNumber);
+                initializeIdentityCoordinatesMatrix(identityCoordinatesMatrix2, globalDimension, 2, maxIdentityNumber);
+                initializeIdentityFragments(identityFragments1, maxIdentityNumber);
+                initializeIdentityFragments(identityFragments2, maxIdentityNumber);
+                if (chosenDimension == 2)
+                {
+                    run2D(sequenceSpace, sequenceSpaceFileName);
+                }
+                else
+                {
+                    runND(sequenceSpace, sequenceSpaceFileName, chosenDimension);
+                }
+                isRecomputedResultDotMatrix = true;
+                justFinishedCalculation = true;
+                displayAsTextToolStripMenuItem2.Visible = (chosenDimension == 2);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Error during the computation:" + getError(ex), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            switchHideShowOptions();
+            isProcessRunning = false;
+        }
+
+        /// <summary>
+        /// The semihomology dot matrix of two sequences: the five matrices, the diagonal list and
+        /// report_2D.txt with a line per identity fragment.
+        /// </summary>
+        private void run2D(string[] sequenceSpace, string[] sequenceSpaceFileName)
+        {
+            string sequenceX = sequenceSpace[0];
+            string sequenceY = sequenceSpace[1];
+            string[] diagonalLetters = { "", "" };
+            string diagonal, fragment;
+            int allR, allG, allB, allY;
+            int beginX, beginY, endX;
+
+            Bitmap resultDotBitmap = computeSemihomologyDotMatrix(sequenceX, sequenceY, 2, getDotMatrixFileNames(reportsDir_2D, "", true));
+            pictureBox2.Image = resultDotBitmap;
+            finalVerification(resultDotBitmap, sequenceX, sequenceY, 3);
+            int identityFragmentsCount = AddIdentityFragments(resultDotBitmap, sequenceX, sequenceY, identityFragments1, identityCoordinatesMatrix1, identityCoordinatesMatrix1, 0, 0, 2, 3);
+
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(programDirectory + "\\" + reportsDir_2D + "\\report_2D.txt");
+            writeReportHeader(sw, sequenceSpace, sequenceSpaceFileName, 2, false);
+            for (int ind = 0; ind < identityFragmentsCount; ind++)
+            {
+                beginX = identityCoordinatesMatrix1[0, 0, ind];
+                beginY = identityCoordinatesMatrix1[1, 0, ind];
+                endX = identityCoordinatesMatrix1[0, 1, ind];
+                // The fragment's colours are read off the final matrix.
+                if (beginX >= beginY)
+                {
+                    diagonal = getDiagonal(resultDotBitmap, sequenceX, sequenceY, true, beginX - beginY, ref diagonalLetters).Substring(beginY, endX - beginX + 1);
+                }
+                else
+                {
+                    diagonal = getDiagonal(resultDotBitmap, sequenceX, sequenceY, false, beginY - beginX, ref diagonalLetters).Substring(beginX, endX - beginX + 1);
+                }
+                chgIdentityFragmentFormatIn2D(diagonal, sequenceX, beginX, endX, out allR, out allG, out allB, out allY, out fragment);
+                sw.WriteLine("#" + Convert.ToString(ind + 1) + "\t( " + Convert.ToString(beginX) + " " + Convert.ToString(beginY) + " )\t( " + Convert.ToString(endX) + " " + Convert.ToString(identityCoordinatesMatrix1[1, 1, ind]) + " )\t" + fragment
+                    + "\tR=" + Convert.ToString(allR) + " G=" + Convert.ToString(allG) + " B=" + Convert.ToString(allB) + " Y=" + Convert.ToString(allY)
+                    + "\tPan=" + Convert.ToString(shAnalyser.compute_Pan(xValue, allR + allG + allB + allY, allR + allG + allB)));
+            }
+            sw.WriteLine();
+            sw.Close();
+        }
+
+        /// <summary>
+        /// The common identity fragments of more than two sequences. The first pair gives the
+        /// fragments; each next sequence is compared with every fragment still valid, and the
+        /// fragments found are located again in all chosen sequences.
+        /// </summary>
+        private void runND(string[] sequenceSpace, string[] sequenceSpaceFileName, int chosenDimension)
+        {
+            Bitmap resultDotBitmap = computeSemihomologyDotMatrix(sequenceSpace[0], sequenceSpace[1], 2, getDotMatrixFileNames(reportsDir_nD, "", true));
+            int identityFragmentsCount = AddIdentityFragments(resultDotBitmap, sequenceSpace[0], sequenceSpace[1], identityFragments1, identityCoordinatesMatrix1, identityCoordinatesMatrix1, 0, 0, 2, 3);
+            for (int dimension = 3; dimension <= chosenDimension; dimension++)
+            {
+                int newIdentityFragmentsCount = 0;
+                for (int identityFragment = 0; identityFragment < identityFragmentsCount; identityFragment++)
+                {
+                    if (!chkIdentityFragment(identityFragment, identityCoordinatesMatrix1, dimension - 1))
+                    {
+                        continue;
+                    }
+                    resultDotBitmap = computeSemihomologyDotMatrix(sequenceSpace[dimension - 1], identityFragments1[identityFragment], dimension,
+                        getDotMatrixFileNames(reportsDir_nD, Convert.ToString(dimension) + "_" + Convert.ToString(identityFragment + 1) + "_", cleanedmatricesToolStripMenuItem.Checked));
+                    newIdentityFragmentsCount = AddIdentityFragments(resultDotBitmap, sequenceSpace[dimension - 1], identityFragments1[identityFragment], identityFragments2, identityCoordinatesMatrix1, identityCoordinatesMatrix2, newIdentityFragmentsCount, identityFragment, dimension, 3);
+                }
+                copyIdentityCoordinatesMatrices(identityCoordinatesMatrix2, identityCoordinatesMatrix1, globalDimension, 2, maxIdentityNumber);
+                copyIdentityFragments(identityFragments2, identityFragments1, newIdentityFragmentsCount);
+                identityFragmentsCount = newIdentityFragmentsCount;
+                chkIdentityFragments(identityCoordinatesMatrix1, identityFragments1, identityFragmentsCount, sequenceSpace, dimension);
+            }
+
+            // Only the fragments located in every chosen sequence (no '$' mark) are listed.
+            int listedCount = 0;
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(programDirectory + "\\" + reportsDir_nD + "\\report_nD.txt");
+            writeReportHeader(sw, sequenceSpace, sequenceSpaceFileName, chosenDimension, true);
+            for (int ind = 0; ind < identityFragmentsCount; ind++)
+            {
+                if (identityFragments1[ind].Contains("$"))
+                {
+                    continue;
+                }
+                string begins = "( ";
+                string ends = "( ";
+                for (int ind_dim = 0; ind_dim < chosenDimension; ind_dim++)
+                {
+                    begins += Convert.ToString(identityCoordinatesMatrix1[ind_dim, 0, ind]) + " ";
+                    ends += Convert.ToString(identityCoordinatesMatrix1[ind_dim, 1, ind]) + " ";
+                }
+                sw.WriteLine("#" + Convert.ToString(++listedCount) + "\t" + begins + ")\t" + ends + ")\t" + identityFragments1[ind]);
+            }
+            sw.WriteLine();
+            sw.Close();
+            System.IO.File.Copy(programDirectory + "\\" + reportsDir_nD + "\\report_nD.txt", programDirectory + "\\" + reportsDir_nD + "\\report_nD#1.txt", true);
+            saveReportHasBeenChecked(sequenceSpaceFileName, Convert.ToString(listedCount), chosenDimension);
+
+            // The full report of the ordered semihomology is made anew for each run.
+            System.IO.File.Delete(programDirectory + "\\" + reportsDir_nD + "\\report_nD_full.txt");
+            if (listedCount > 0)
+            {
+                mSHReportCreator subWnd = new mSHReportCreator(this, programDirectory, true);
+                subWnd.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// A fragment is random when it has fewer residue letters than shortFragmentLength, or when
+        /// that many identities in its length are too probable by chance.
+        /// </summary>
+        private bool randomIdentityFragment(string identityFragment)
+        {
+            int letters = identityFragment.Replace("-", "").Length;
+            if (letters < shortFragmentLength)
+            {
+                return true;
+            }
+            return (shAnalyser.compute_Pan(xValue, identityFragment.Length, letters) > significanceProbabilityThreshold);
+        }
+
+        /// <summary>
+        /// Writes the report head: the legend with the current parameters, the time, the file
+        /// names, a column ruler and the sequences.
+        /// </summary>
+        private void writeReportHeader(System.IO.StreamWriter sw, string[] sequenceSpace, string[] sequenceSpaceFileName, int dimension, bool nDimensional)
+        {
+            int sequenceMaximalLength = 0;
+            sw.WriteLine("#####################################################################################");
+            writeLegend(sw, currentWindowSize, currentIdentityThreshold, nDimensional, true, null);
+            sw.WriteLine("#####################################################################################");
+            sw.WriteLine("=> Time: " + DateTime.Now.ToString());
+            for (int ind = 0; ind < dimension; ind++)
+            {
+                sw.WriteLine(Convert.ToString(ind + 1) + "\t" + sequenceSpaceFileName[ind]);
+                sequenceMaximalLength = Math.Max(sequenceMaximalLength, sequenceSpace[ind].Length);
+            }
+            sw.WriteLine();
+            sw.Write(">\t");
+            for (int ind = 0; ind < sequenceMaximalLength; ind++)
+            {
+                sw.Write(Convert.ToString(ind % 10));
+            }
+            sw.WriteLine();
+            for (int ind = 0; ind < dimension; ind++)
+            {
+                sw.WriteLine(Convert.ToString(ind + 1) + "\t" + sequenceSpace[ind]);
+            }
+            sw.WriteLine();
+        }
+
+        /// <summary>
+        /// Writes the legend: eight lines of symbols, "- Parameters -", eight parameter lines and a
+        /// closing line. The parameters are the current ones, or those read back from a report.
+        /// </summary>
+        public void writeLegend(System.IO.StreamWriter sw, int windowSize, int identityThreshold, bool nDimensional, bool currentParameters, string[] parametersInfo)
+        {
+            sw.WriteLine("--- Legend ---");
+            sw.WriteLine("A..Y\tidentical amino acids (red points)");
+            sw.WriteLine("#\tgenetic semihomology: one transition A<->G or C<->T in a codon (green points)");
+            sw.WriteLine("$\tgenetic semihomology: one other base change in a codon (blue points)");
+            sw.WriteLine("%\tphysico-chemical similarity: both in the selected groups (blue points)");
+            sw.WriteLine("-\tno similarity (yellow points)");
+            if (nDimensional)
+            {
+                sw.WriteLine("( b1 b2 ... )\tbegin of a fragment in the sequences 1, 2, ... (positions from 0)");
+                sw.WriteLine("( e1 e2 ... )\tend of a fragment in the sequences 1, 2, ...");
+            }
+            else
+            {
+                sw.WriteLine("( x y )\tbegin of a fragment in the sequences 1 and 2 (positions from 0)");
+                sw.WriteLine("( x y )\tend of a fragment in the sequences 1 and 2");
+            }
+            sw.WriteLine("Pan\tprobability of the fragment by chance");
+            sw.WriteLine("- Parameters -");
+            if (currentParameters)
+            {
+                sw.WriteLine("Window size: " + Convert.ToString(windowSize));
+                sw.WriteLine("Identity threshold: " + Convert.ToString(identityThreshold));
+                sw.WriteLine("Short fragment length: " + Convert.ToString(shortFragmentLength));
+                sw.WriteLine("Chance probability (x): " + Convert.ToString(xValue));
+                sw.WriteLine("Significance probability threshold: " + Convert.ToString(significanceProbabilityThreshold));
+                sw.WriteLine("Permanent points: " + permanentPointsToolStripMenuItem.DropDownItems[rgbPointsAsPermanent].Text);
+                sw.WriteLine("Similarity: " + (geneticAminoAcidSimilarity ? "genetic" : "physico-chemical (" + selectedSimilarAminoAcids + ")"));
+                sw.WriteLine("Cleaning process: " + (cleaningProcessToolStripMenuItem.Checked ? "full" : "short fragments only"));
+            }
+            else
+            {
+                for (int ind = 0; ind < 8; ind++)
+                {
+                    sw.WriteLine(parametersInfo[ind]);
+                }
+            }
+            sw.WriteLine("--- End of legend ---");
+            legendWasWritten = true;
+        }
+
+        public bool getAveragedPanWriting()
+        {
+            return averagedPanWriting;
+        }
+
+        #endregion
+
+        #region Ordered semihomology
+
+        // The column codes of the last identityFragment2semihomologyFragment call.
+        private string lastSemihomologyCharacters = "";
+
+        /// <summary>
+        /// Compares the pieces column by column: R when all letters are equal, G or B when every
+        /// neighbouring pair is related (G when every pair is red or green), Y otherwise. The
+        /// compared columns are those that every piece has; alignmentOffset counts the columns of
+        /// the first piece past them.
+        /// </summary>
+        public void identityFragment2semihomologyFragment(string[] identityFragments, int dimension, string hyphens, ref int beginPositionCommon, ref int endPositionCommon,
+            ref int offsetCommon, ref int alignmentOffset, ref string semihomologySequence, ref string characters)
+        {
+            int commonLength = identityFragments[0].Length;
+            for (int ind = 1; ind < dimension; ind++)
+            {
+                commonLength = Math.Min(commonLength, identityFragments[ind].Length);
+            }
+            StringBuilder sequence = new StringBuilder(hyphens);
+            StringBuilder codes = new StringBuilder();
+            beginPositionCommon = -1;
+            endPositionCommon = -1;
+            offsetCommon = 0;
+            alignmentOffset = identityFragments[0].Length - commonLength;
+            for (int column = 0; column < commonLength; column++)
+            {
+                bool allEqual = true;
+                bool allRelated = true;
+                bool allRedOrGreen = true;
+                for (int ind = 1; ind < dimension; ind++)
+                {
+                    string color = chkTwoAminoAcidsSemihomological_Physicochemical_Similarity(identityFragments[ind - 1][column], identityFragments[ind][column], this.geneticAminoAcidSimilarity, this.sequenceVariabilityDegree);
+                    allEqual = allEqual && identityFragments[ind][column].Equals(identityFragments[0][column]);
+                    allRelated = allRelated && !color.Equals("yellow");
+                    allRedOrGreen = allRedOrGreen && (color.Equals("red") || color.Equals("green"));
+                }
+                char code = allEqual ? 'R' : (!allRelated ? 'Y' : (allRedOrGreen ? 'G' : 'B'));
+                codes.Append(code);
+                if (code.Equals('R'))
+                {
+                    sequence[column] = identityFragments[0][column];
+                    if (beginPositionCommon < 0)
+                    {
+                        beginPositionCommon = column;
+                    }
+                    endPositionCommon = column;
+                }
+                else if (code.Equals('G'))
+                {
+                    sequence[column] = '#';
+                }
+                else if (code.Equals('B'))
+                {
+                    sequence[column] = geneticAminoAcidSimilarity ? '$' : '%';
+                }
+            }
+            characters = codes.ToString();
+            lastSemihomologyCharacters = characters;
+            semihomologySequence = sequence.ToString();
+        }
+
+        /// <summary>
+        /// Counts the R columns from beginPositionCommon to endPositionCommon of the last
+        /// semihomology; semihomologyLength gets the span's length.
+        /// </summary>
+        public int getCalculatedR(int beginPositionCommon, int endPositionCommon, int offsetCommon, int alignmentOffset, ref int semihomologyLength)
+        {
+            semihomologyLength = 0;
+            if (beginPositionCommon < 0)
+            {
+                return 0;
+            }
+            string span = lastSemihomologyCharacters.Substring(beginPositionCommon + offsetCommon, endPositionCommon - beginPositionCommon + 1);
+            semihomologyLength = span.Length;
+            return span.Length - span.Replace("R", "").Length;
+        }
+
+        /// <summary>
+        /// Merges this ordering's semihomology fragments into mergedIdentityFragments: a '-' there
+        /// takes this ordering's symbol. Returns true when anything changed.
+        /// </summary>
+        public bool addMargedIdentityFragment(string[] identityFragments, int identityFragmentsCount, ref string[] mergedIdentityFragments, ref int representativeLength, double panAveraged, ref double mergedPan)
+        {
+            bool isChanged = false;
+            for (int ind = 0; ind < identityFragmentsCount; ind++)
+            {
+                StringBuilder merged = new StringBuilder(mergedIdentityFragments[ind] ?? new string('-', identityFragments[ind].Length));
+                for (int column = 0; column < Math.Min(merged.Length, identityFragments[ind].Length); column++)
+                {
+                    if (merged[column].Equals('-') && !identityFragments[ind][column].Equals('-'))
+                    {
+                        merged[column] = identityFragments[ind][column];
+                        isChanged = true;
+                    }
+                }
+                mergedIdentityFragments[ind] = merged.ToString();
+            }
+            if (isChanged)
+            {
+                representativeLength = 0;
+                for (int ind = 0; ind < identityFragmentsCount; ind++)
+                {
+                    representativeLength += mergedIdentityFragments[ind].Replace("-", "").Length;
+                }
+                mergedPan = Math.Min(mergedPan, panAveraged);
+            }
+            return isChanged;
+        }
+
+        #endregion
+
+        #region Menu events
+
+        private void reloadSequencesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            reloadSequences(ref globalDimension, globalSequenceSpace, globalSequenceSpaceFileName, false);
+            recomputeOriginalDotMatrix();
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void choiceSequencesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            callSelectSequences();
+        }
+
+        private void geneticSimilarityToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            geneticSimilarityToolStripMenuItem.Checked = !geneticSimilarityToolStripMenuItem.Checked;
+            geneticAminoAcidSimilarity = geneticSimilarityToolStripMenuItem.Checked;
+            recomputeOriginalDotMatrix();
+        }
+
+        private void permanentPointsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            rgbPointsAsPermanent = permanentPointsToolStripMenuItem.DropDownItems.IndexOf((ToolStripItem)sender);
+            for (int ind = 0; ind < permanentPointsToolStripMenuItem.DropDownItems.Count; ind++)
+            {
+                ((ToolStripMenuItem)permanentPointsToolStripMenuItem.DropDownItems[ind]).Checked = (ind == rgbPointsAsPermanent);
+            }
+            recomputeOriginalDotMatrix();
+        }
+
+        private void physicoChemicalGroupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ((ToolStripMenuItem)sender).Checked = !((ToolStripMenuItem)sender).Checked;
+            selectedSimilarAminoAcids = "";
+            for (int ind = 0; ind < physicoChemicalGroupsToolStripMenuItem.DropDownItems.Count; ind++)
+            {
+                selectedAminoAcidGroups[ind] = ((ToolStripMenuItem)physicoChemicalGroupsToolStripMenuItem.DropDownItems[ind]).Checked;
+                if (selectedAminoAcidGroups[ind])
+                {
+                    selectedSimilarAminoAcids += physicoChemicalGroupsToolStripMenuItem.DropDownItems[ind].Text;
+                }
+            }
+            recomputeOriginalDotMatrix();
+        }
+
+        private void sHAnalyserToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            shAnalyser.setParameters(currentWindowSize, currentIdentityThreshold);
+            shAnalyser.ShowDialog();
+        }
+
+        private void reportCreatorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            mSHReportCreator subWnd = new mSHReportCreator(this, programDirectory, false);
+            subWnd.ShowDialog();
+        }
+
+        private void registrationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            sendRegistrationEMail(getEnvironment(false), ref sentRegistrationEMail, "dotPicker - registration", true);
+        }
+
+        private void displayAsTextToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            string[] sequenceSpace = new string[maxSequenceNumber];
+            string[] sequenceSpaceFileName = new string[maxSequenceNumber];
+            setNewSelectedSequences(this, globalDimension, globalSequenceSpace, globalSequenceSpaceFileName, sequenceSpace, sequenceSpaceFileName, selInputSequences);
+            displayDotMatrixAsText(dotBitmap, sequenceSpace[0], sequenceSpace[1], "dotMatrix_original.txt");
+        }
+
+        private void displayAsTextToolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            string[] sequenceSpace = new string[maxSequenceNumber];
+            string[] sequenceSpaceFileName = new string[maxSequenceNumber];
+            if (!isRecomputedResultDotMatrix)
+            {
+                MessageBox.Show(this, "Please recompute the semihomology Dot Matrix", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            setNewSelectedSequences(this, globalDimension, globalSequenceSpace, globalSequenceSpaceFileName, sequenceSpace, sequenceSpaceFileName, selInputSequences);
+            displayDotMatrixAsText((Bitmap)pictureBox2.Image, sequenceSpace[0], sequenceSpace[1], "dotMatrix_result.txt");
+        }
+
         #endregion
 
         #region Main frame events

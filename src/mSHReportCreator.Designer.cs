@@ -35,6 +35,7 @@ namespace ns_dotPicker {
 			this.menuStrip2=new System.Windows.Forms.MenuStrip();
 			this.fileToolStripMenuItem=new System.Windows.Forms.ToolStripMenuItem();
 			this.displayReportToolStripMenuItem=new System.Windows.Forms.ToolStripMenuItem();
+			this.openReportToolStripMenuItem=new System.Windows.Forms.ToolStripMenuItem();
 			this.splitContainer2.Panel1.SuspendLayout();
 			this.splitContainer2.Panel2.SuspendLayout();
 			this.splitContainer2.SuspendLayout();
@@ -193,6 +194,7 @@ namespace ns_dotPicker {
 			// fileToolStripMenuItem
 			// 
 			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.openReportToolStripMenuItem,
 				this.displayReportToolStripMenuItem});
 			this.fileToolStripMenuItem.Name="fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size=new System.Drawing.Size(37, 20);
@@ -204,6 +206,13 @@ namespace ns_dotPicker {
 			this.displayReportToolStripMenuItem.Size=new System.Drawing.Size(147, 22);
 			this.displayReportToolStripMenuItem.Text="Display report";
 			this.displayReportToolStripMenuItem.Click+=new System.EventHandler(this.displayReportToolStripMenuItem_Click);
+			// 
+			// openReportToolStripMenuItem
+			// 
+			this.openReportToolStripMenuItem.Name="openReportToolStripMenuItem";
+			this.openReportToolStripMenuItem.Size=new System.Drawing.Size(147, 22);
+			this.openReportToolStripMenuItem.Text="Open report";
+			this.openReportToolStripMenuItem.Click+=new System.EventHandler(this.openReportToolStripMenuItem_Click);
 			// 
 			// mSHReportCreator
 			// 
@@ -247,6 +256,7 @@ namespace ns_dotPicker {
 		private System.Windows.Forms.MenuStrip menuStrip2;
 		private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem displayReportToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem openReportToolStripMenuItem;
 		private System.Windows.Forms.Button button2;
 	}
 }

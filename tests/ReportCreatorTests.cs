@@ -1,0 +1,96 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ns_dotPicker.Tests
+{
+    public class ReportCreatorTests
+    {
+        [Fact]
+        public void OrderedSemihomologyHelpersFollowTheirRules()
+        {
+            MainWnd wnd = new MainWnd();
+            int begin = 0, end = 0, offset = 0, alignment = 0, length = 0;
+            string semihomology = "", characters = "";
+            // C C C equal; K Q K blue pairs; E G G green and red; L G A has an unrelated pair.
+            wnd.identityFragment2semihomologyFragment(new[] { "CKEL", "CQGG", "CKGA" }, 3, "----", ref begin, ref end, ref offset, ref alignment, ref semihomology, ref characters);
+            Assert.Equal(new object[] { "C$#-", "RBGY", 0, 0, 0, 0 }, new object[] { semihomology, characters, begin, end, offset, alignment });
+            Assert.Equal(1, wnd.getCalculatedR(begin, end, offset, alignment, ref length));
+            Assert.Equal(1, length);
+
+            wnd.identityFragment2semihomologyFragment(new[] { "CKCA", "CQC" }, 2, "----", ref begin, ref end, ref offset, ref alignment, ref semihomology, ref characters);
+            Assert.Equal(new object[] { "C$C-", "RBR", 0, 2, 1 }, new object[] { semihomology, characters, begin, end, alignment });
+            Assert.Equal(2, wnd.getCalculatedR(begin, end, offset, alignment, ref length));
+            Assert.Equal(3, length);
+
+            wnd.geneticAminoAcidSimilarity = false;
+            wnd.identityFragment2semihomologyFragment(new[] { "AK", "VQ" }, 2, "--", ref begin, ref end, ref offset, ref alignment, ref semihomology, ref characters);
+            Assert.Equal(new object[] { "%-", "BY", -1, -1 }, new object[] { semihomology, characters, begin, end });
+            Assert.Equal(0, wnd.getCalculatedR(begin, end, offset, alignment, ref length));
+            Assert.Equal(0, length);
+
+            string[] merged = new string[3];
+            int representative = 0;
+            double pan = 1.0;
+            Assert.True(wnd.addMargedIdentityFragment(new[] { "C$-", "A--" }, 2, ref merged, ref representative, 0.5, ref pan));
+            Assert.Equal(new object[] { "C$-", "A--", 3, 0.5 }, new object[] { merged[0], merged[1], representative, pan });
+            Assert.False(wnd.addMargedIdentityFragment(new[] { "C--", "A--" }, 2, ref merged, ref representative, 0.1, ref pan));
+            Assert.Equal(0.5, pan);
+            Assert.True(wnd.addMargedIdentityFragment(new[] { "C-%", "AB#" }, 2, ref merged, ref representative, 0.7, ref pan));
+            Assert.Equal(new object[] { "C$%", "AB#", 6, 0.5 }, new object[] { merged[0], merged[1], representative, pan });
+        }
+
+        [Fact]
+        public void RunOnThreeSequencesWritesTheFullReportOfTheOrderingsThatAdd()
+        {
+            using (Workspace ws = new Workspace("CMTI-I.seq", Workspace.CMTI_I, "EETI-II.seq", Workspace.EETI_II, "MCoTI-II.seq", Workspace.MCoTI_II))
+            {
+                ws.Click("runToolStripMenuItem_Click");
+                string full = ws.Read("Reports_nD", "report_nD_full.txt");
+                string[] blocks = full.Split(new[] { "=> Time: " }, System.StringSplitOptions.None).Skip(1).ToArray();
+                // The second ordering adds the G in column 6 (E/K/R); the others add nothing.
+                Assert.Equal(2, blocks.Length);
+                Assert.Contains("1\tCMTI-I.seq\n2\tEETI-II.seq\n3\tMCoTI-II.seq\n", blocks[0].Replace("\r", ""));
+                Assert.Contains("1\tCMTI-I.seq\n2\tMCoTI-II.seq\n3\tEETI-II.seq\n", blocks[1].Replace("\r", ""));
+                Assert.Contains("#1\t( 2 1 7 )        \t( 28 27 33 )        \tCP#IL$-C#$DSDC#$$C#C--$G$CG\tRRGRRBYRGBRRRRGBBRGRYYBRBRR", blocks[0]);
+                Assert.All(blocks, block => Assert.Contains("=>\tAveraged Pan: " + ws.Wnd.shAnalyser.compute_Pan(0.05, 27, 14) + "\n", block.Replace("\r", "")));
+                Assert.Contains("- Parameters -\nWindow size: 10\n", full.Replace("\r", ""));
+
+                ws.ClickNode("NodeD1");
+                Assert.Equal(full, ws.Viewed);
+            }
+        }
+
+        [Fact]
+        public void TheFormRunsShowsAndOpensReportsAndRefusesOneWithoutLegend()
+        {
+            using (Workspace ws = new Workspace("CMTI-I.seq", Workspace.CMTI_I, "EETI-II.seq", Workspace.EETI_II, "MCoTI-II.seq", Workspace.MCoTI_II))
+            {
+                ws.Click("runToolStripMenuItem_Click");
+                File.Delete(Path.Combine(ws.Dir, "Reports_nD", "report_nD_full.txt"));
+                File.WriteAllText(Path.Combine(ws.Dir, "Reports_nD", "nolegend.txt"), "no legend\n");
+                string fragments = null;
+                ws.OnForm = creator =>
+                {
+                    fragments = Workspace.Get<TextBox>(creator, "textBox2").Text;
+                    ws.OnForm = dialog =>
+                    {
+                        ComboBox fileName = dialog.Controls.OfType<ComboBox>().Single(box => box.Text == "report_nD#1.txt");
+                        fileName.Text = "nolegend.txt";
+                        dialog.Controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
+                    };
+                    Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
+                    Workspace.Invoke(creator, "displayReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                    Workspace.Get<OpenFileDialog>(creator, "openFileDialog1").InitialDirectory = Path.Combine(ws.Dir, "Reports_nD");
+                    Workspace.Invoke(creator, "openReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                    creator.Close();
+                };
+                ws.Click("reportCreatorToolStripMenuItem_Click");
+                Assert.StartsWith("#1      ((2 1 7) (28 27 33) CPRILMECKKDSD", fragments);
+                Assert.Equal(new[] { "Completed", "Probably wrong file\n(If so, please open the report_nD#1.txt file)", "The Report format error (*)" }, ws.Messages);
+                Assert.Equal(ws.Read("Reports_nD", "report_nD_full.txt"), ws.Viewed);
+            }
+        }
+    }
+}
