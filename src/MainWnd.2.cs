@@ -23,7 +23,8 @@ namespace ns_dotPicker
             // The file list is read even in demo mode, so a missing Sequences folder throws before
             // the demo branch is reached.
             FileInfo[] sequenceFiles = workDirectoryInfo.GetFiles("*.seq");
-            // Sequences are loaded in the order of their file names, whatever order the file system lists them in.
+            // Sequences are loaded in the order of their file names, whatever order the file system
+            // lists them in.
             Array.Sort(sequenceFiles, (file1, file2) => string.CompareOrdinal(file1.Name, file2.Name));
             String oneSequence = "";
             dimension = 0;

@@ -14,10 +14,10 @@ namespace ns_dotPicker
         private const int maxIdentityNumber = 1000;
         private const int iniValue = -1;
 
-        public static string tableAminoAcids = "ACDEFGHIKLMNPQRSTVWY";
+        private static string tableAminoAcids = "ACDEFGHIKLMNPQRSTVWY";
         private static string tableACGT = "ACGT";
         // Row i holds the DNA codons of tableAminoAcids[i] in the standard genetic code.
-        public static string[,] codonTable = new string[20, 6] {
+        private static string[,] codonTable = new string[20, 6] {
             { "GCT", "GCC", "GCA", "GCG", "", "" },
             { "TGT", "TGC", "", "", "", "" },
             { "GAT", "GAC", "", "", "", "" },
@@ -49,12 +49,12 @@ namespace ns_dotPicker
         private string reportsDir_nD = "Reports_nD";
         public string[] reportDotMatrices = { "dotMatrix_1_original.png", "dotMatrix_2_identityFragments.png", "dotMatrix_3_cleaned.png", "dotMatrix_4_semihomology.png", "dotMatrix_5_final.png" };
 
-        public string programDirectory = "";
+        private string programDirectory = "";
         private int globalDimension = 0;
         private string[] globalSequenceSpace = new string[maxSequenceNumber];
         private string[] globalSequenceSpaceFileName = new string[maxSequenceNumber];
         private bool[] selInputSequences = new bool[maxSequenceNumber];
-        public int currentDimension = 0;
+        private int currentDimension = 0;
         private Bitmap dotBitmap = null;
         private int[,,] identityCoordinatesMatrix1 = new int[0, 2, maxMem];
         private int[,,] identityCoordinatesMatrix2 = new int[0, 2, maxMem];
@@ -66,13 +66,13 @@ namespace ns_dotPicker
         private int shortFragmentLength = 3;
         public double xValue = 0.05;
         private double significanceProbabilityThreshold = 0.01;
-        public int rgbPointsAsPermanent = 0;
-        public bool geneticAminoAcidSimilarity = true;
-        public int sequenceVariabilityDegree = 1;
-        public bool redIfInTheSamePhysicoChemicalGroup = false;
-        public string selectedSimilarAminoAcids = "AVLIM";
+        private int rgbPointsAsPermanent = 0;
+        private bool geneticAminoAcidSimilarity = true;
+        private int sequenceVariabilityDegree = 1;
+        private bool redIfInTheSamePhysicoChemicalGroup = false;
+        private string selectedSimilarAminoAcids = "AVLIM";
         private bool[] selectedAminoAcidGroups = new bool[100];
-        public bool showAllWarnings = false;
+        private bool showAllWarnings = false;
         private bool averagedPanWriting = true;
 
         private bool isDemoVersionMode = false;
@@ -115,7 +115,7 @@ namespace ns_dotPicker
         /// Describes this machine for the registration e-mail. withWorkTime adds when this session
         /// started and how long it has run.
         /// </summary>
-        public string getEnvironment(bool withWorkTime)
+        private string getEnvironment(bool withWorkTime)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("Machine: " + Environment.MachineName + "\nUser: " + Environment.UserName + "\nOS: " + Environment.OSVersion + "\nCLR: " + Environment.Version);

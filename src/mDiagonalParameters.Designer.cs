@@ -54,7 +54,7 @@ namespace ns_dotPicker {
 			this.label1.Name="label1";
 			this.label1.Size=new System.Drawing.Size(460, 20);
 			this.label1.TabIndex=0;
-			this.label1.Text="Pan\tdiagonal\tn\tpoints\tR\tG\tB\tY\tdiagonal";
+			this.label1.Text="Pan, diagonal, n, points, R, G, B, Y, cells";
 			// 
 			// listBox1
 			// 

@@ -40,6 +40,7 @@ namespace ns_dotPicker {
 			this.textBox1.ScrollBars=System.Windows.Forms.ScrollBars.Horizontal;
 			this.textBox1.Size=new System.Drawing.Size(600, 50);
 			this.textBox1.TabIndex=0;
+			this.textBox1.TabStop=false;
 			this.textBox1.WordWrap=false;
 			// 
 			// splitContainer1

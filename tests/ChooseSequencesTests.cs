@@ -32,7 +32,7 @@ namespace ns_dotPicker.Tests
                 ws.ClickNode("NodeA1");
                 Assert.Equal(new[] { false, true, true }, ws.Get<bool[]>("selInputSequences").Take(3));
                 Assert.Equal(new System.Drawing.Size(3, 6), ws.Get<PictureBox>("pictureBox1").Image.Size);
-                Assert.Equal(2, ws.Wnd.currentDimension);
+                Assert.Equal(2, ws.Get<int>("currentDimension"));
             }
         }
     }

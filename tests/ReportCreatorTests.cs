@@ -24,7 +24,7 @@ namespace ns_dotPicker.Tests
             Assert.Equal(2, wnd.getCalculatedR(begin, end, offset, alignment, ref length));
             Assert.Equal(3, length);
 
-            wnd.geneticAminoAcidSimilarity = false;
+            typeof(MainWnd).GetField("geneticAminoAcidSimilarity", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(wnd, false);
             wnd.identityFragment2semihomologyFragment(new[] { "AK", "VQ" }, 2, "--", ref begin, ref end, ref offset, ref alignment, ref semihomology, ref characters);
             Assert.Equal(new object[] { "%-", "BY", -1, -1 }, new object[] { semihomology, characters, begin, end });
             Assert.Equal(0, wnd.getCalculatedR(begin, end, offset, alignment, ref length));

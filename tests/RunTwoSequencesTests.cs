@@ -63,7 +63,7 @@ namespace ns_dotPicker.Tests
                 // Physico-chemical groups AVLIM and FWY: only Y/F is a similar pair inside the fragment.
                 ws.Click("geneticSimilarityToolStripMenuItem_Click");
                 ws.Call("physicoChemicalGroupToolStripMenuItem_Click", ws.Get<ToolStripMenuItem>("group2ToolStripMenuItem"), EventArgs.Empty);
-                Assert.Equal("AVLIMFWY", ws.Wnd.selectedSimilarAminoAcids);
+                Assert.Equal("AVLIMFWY", ws.Get<string>("selectedSimilarAminoAcids"));
                 ws.Click("runToolStripMenuItem_Click");
                 Assert.Equal(new[] { "#1\t( 2 1 )\t( 28 27 )\tCPRILM-CK-DSDCLA-CVC---G%CG\tR=20 G=0 B=1 Y=6\tPan=" + ws.Wnd.shAnalyser.compute_Pan(0.05, 27, 21) }, Fragments(report));
                 Assert.Contains("Similarity: physico-chemical (AVLIMFWY)", File.ReadAllLines(report));
@@ -75,7 +75,7 @@ namespace ns_dotPicker.Tests
                 string[] original = Workspace.Cells(ws.Get<PictureBox>("pictureBox1").Image);
                 Assert.Equal('B', original[10][11]);
                 Assert.Equal('G', original[17][18]);
-                Assert.Equal(3, ws.Wnd.rgbPointsAsPermanent);
+                Assert.Equal(3, ws.Get<int>("rgbPointsAsPermanent"));
                 Assert.True(ws.Get<ToolStripMenuItem>("rgbToolStripMenuItem").Checked && !ws.Get<ToolStripMenuItem>("rToolStripMenuItem").Checked);
                 ws.Click("runToolStripMenuItem_Click");
                 Assert.Contains("#3\t( 1 0 )\t( 28 27 )\t$CPRILM-CK$DSDCLA#CVC--$G$CG\tR=20 G=1 B=4 Y=3\tPan=" + ws.Wnd.shAnalyser.compute_Pan(0.05, 28, 25), Fragments(report));

@@ -130,11 +130,6 @@ namespace ns_dotPicker.Tests
             return (T)target.GetType().GetField(field, All).GetValue(target);
         }
 
-        public void Set(string field, object value)
-        {
-            typeof(MainWnd).GetField(field, All).SetValue(Wnd, value);
-        }
-
         /// <summary>The cell letters of a matrix, one row per y.</summary>
         public static string[] Cells(Image image)
         {
