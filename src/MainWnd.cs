@@ -193,6 +193,7 @@ namespace ns_dotPicker
 
         private static string cellLetters = "RGBYW";
         private static Color[] cellColors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.White };
+        private static string[] cellColorNames = Array.ConvertAll(cellColors, ColorToHexString);
 
         /// <summary>
         /// Reads one cell as its letter: R, G, B, Y or W, and X for any other colour.
@@ -200,14 +201,8 @@ namespace ns_dotPicker
         private char getCellLetter(Bitmap dotBitmap, int x, int y)
         {
             string color = ColorToHexString(dotBitmap.GetPixel(x, y));
-            for (int ind = 0; ind < cellColors.Length; ind++)
-            {
-                if (color.Equals(ColorToHexString(cellColors[ind])))
-                {
-                    return cellLetters[ind];
-                }
-            }
-            return 'X';
+            int colorIndex = Array.IndexOf(cellColorNames, color);
+            return (colorIndex >= 0) ? cellLetters[colorIndex] : 'X';
         }
 
         /// <summary>
@@ -242,10 +237,11 @@ namespace ns_dotPicker
             int x, y;
             for (int ind = 0; ind < diagonal.Length; ind++)
             {
+                int colorIndex = cellLetters.IndexOf(diagonal[ind]);
                 getCoordinations(shift, upper, ind, out x, out y);
-                if (cellLetters.IndexOf(diagonal[ind]) >= 0)
+                if (colorIndex >= 0)
                 {
-                    dotBitmap.SetPixel(x, y, cellColors[cellLetters.IndexOf(diagonal[ind])]);
+                    dotBitmap.SetPixel(x, y, cellColors[colorIndex]);
                 }
             }
         }
