@@ -2058,14 +2058,15 @@ namespace ns_dotPicker
 
         /// <summary>
         /// Merges this ordering's semihomology fragments into mergedIdentityFragments: a '-' there
-        /// takes this ordering's symbol. Returns true when anything changed.
+        /// takes this ordering's symbol. While representativeLength is 0 nothing is merged yet and
+        /// mergedIdentityFragments counts as empty. Returns true when anything changed.
         /// </summary>
         public bool addMargedIdentityFragment(string[] identityFragments, int identityFragmentsCount, ref string[] mergedIdentityFragments, ref int representativeLength, double panAveraged, ref double mergedPan)
         {
             bool isChanged = false;
             for (int ind = 0; ind < identityFragmentsCount; ind++)
             {
-                StringBuilder merged = new StringBuilder(mergedIdentityFragments[ind] ?? new string('-', identityFragments[ind].Length));
+                StringBuilder merged = new StringBuilder(representativeLength == 0 || mergedIdentityFragments[ind] == null ? new string('-', identityFragments[ind].Length) : mergedIdentityFragments[ind]);
                 for (int column = 0; column < Math.Min(merged.Length, identityFragments[ind].Length); column++)
                 {
                     if (merged[column].Equals('-') && !identityFragments[ind][column].Equals('-'))

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -70,26 +72,40 @@ namespace ns_dotPicker.Tests
                 ws.Click("runToolStripMenuItem_Click");
                 File.Delete(Path.Combine(ws.Dir, "Reports_nD", "report_nD_full.txt"));
                 File.WriteAllText(Path.Combine(ws.Dir, "Reports_nD", "nolegend.txt"), "no legend\n");
+                File.WriteAllText(Path.Combine(ws.Dir, "Reports_nD", "other_report_nD#1.txt"), ws.Read("Reports_nD", "report_nD#1.txt").Replace("2\tEETI-II.seq", "2\tOTHER.seq"));
+                Queue<string> names = new Queue<string>(new[] { "other_report_nD#1.txt", "nolegend.txt" });
                 string fragments = null;
+                List<string> runs = new List<string>();
                 ws.OnForm = creator =>
                 {
                     fragments = Workspace.Get<TextBox>(creator, "textBox2").Text;
                     ws.OnForm = dialog =>
                     {
-                        ComboBox fileName = dialog.Controls.OfType<ComboBox>().Single(box => box.Text == "report_nD#1.txt");
-                        fileName.Text = "nolegend.txt";
+                        ComboBox fileName = dialog.Controls.OfType<ComboBox>().Single(box => box.Text.EndsWith("report_nD#1.txt"));
+                        fileName.Text = names.Dequeue();
                         dialog.Controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
                     };
-                    Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
+                    System.Action run = () =>
+                    {
+                        Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
+                        runs.Add(Regex.Replace(ws.Read("Reports_nD", "report_nD_full.txt"), "=> Time: .*", ""));
+                    };
+                    run();
                     Workspace.Invoke(creator, "displayReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
                     Workspace.Get<OpenFileDialog>(creator, "openFileDialog1").InitialDirectory = Path.Combine(ws.Dir, "Reports_nD");
+                    // Each Run in the same window writes its blocks anew, under the report last opened.
+                    Workspace.Invoke(creator, "openReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                    run();
+                    run();
                     Workspace.Invoke(creator, "openReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
                     creator.Close();
                 };
                 ws.Click("reportCreatorToolStripMenuItem_Click");
                 Assert.StartsWith("#1      ((2 1 7) (28 27 33) CPRILMECKKDSD", fragments);
-                Assert.Equal(new[] { "Completed", "Probably wrong file\n(If so, please open the report_nD#1.txt file)", "The Report format error (*)" }, ws.Messages);
-                Assert.Equal(ws.Read("Reports_nD", "report_nD_full.txt"), ws.Viewed);
+                Assert.Equal(new[] { "Completed", "Completed", "Completed", "Probably wrong file\n(If so, please open the report_nD#1.txt file)", "The Report format error (*)" }, ws.Messages);
+                Assert.Equal(Regex.Replace(ws.Viewed, "=> Time: .*", ""), runs[0]);
+                Assert.Equal(2, Regex.Matches(runs[0], "Averaged Pan").Count);
+                Assert.Equal(new[] { runs[0].Replace("EETI-II.seq", "OTHER.seq"), runs[1] }, runs.Skip(1));
             }
         }
     }
