@@ -2066,7 +2066,7 @@ namespace ns_dotPicker
             bool isChanged = false;
             for (int ind = 0; ind < identityFragmentsCount; ind++)
             {
-                StringBuilder merged = new StringBuilder(representativeLength == 0 || mergedIdentityFragments[ind] == null ? new string('-', identityFragments[ind].Length) : mergedIdentityFragments[ind]);
+                StringBuilder merged = new StringBuilder(representativeLength == 0 ? new string('-', identityFragments[ind].Length) : mergedIdentityFragments[ind]);
                 for (int column = 0; column < Math.Min(merged.Length, identityFragments[ind].Length); column++)
                 {
                     if (merged[column].Equals('-') && !identityFragments[ind][column].Equals('-'))
