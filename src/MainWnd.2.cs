@@ -513,12 +513,11 @@ namespace ns_dotPicker
                         {
                             diagonalParameters.setDotMatrix(pictureBox2, programDirectory, reportsDir_2D, reportDotMatrices[4]);
                             diagonalParameters.ShowDialog();
-                            // The bitmap is built from an open stream. Bitmap needs its stream to
-                            // stay readable for the image's lifetime, so disposing the stream here
-                            // can break later drawing of pictureBox2.Image.
+                            // The bitmap is copied from the one read off the stream, so it stays
+                            // usable after the stream is disposed.
                             using (System.IO.FileStream diskFile = new System.IO.FileStream(programDirectory + "\\" + reportsDir_2D + "\\" + reportDotMatrices[4], FileMode.Open, FileAccess.Read))
                             {
-                                System.Drawing.Image dotMatrix = new Bitmap(diskFile);
+                                System.Drawing.Image dotMatrix = new Bitmap(new Bitmap(diskFile));
                                 pictureBox2.Image = dotMatrix;
                             }
                             return;

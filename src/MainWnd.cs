@@ -824,7 +824,7 @@ namespace ns_dotPicker
                 }
                 else if(!onlyRemoveShortFragments)
                 {
-                    isRedYellowPoint = true;
+                    isRedYellowPoint = false;
                     for (int cnt = beginPositions[identityFragmentsIndex];
                                 cnt <= endPositions[identityFragmentsIndex]; cnt++)
                     {
@@ -1469,7 +1469,7 @@ namespace ns_dotPicker
                 // displayed matches what was written.
                 using (System.IO.FileStream fs = new System.IO.FileStream(outFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
-                    System.Drawing.Image image = new Bitmap(fs);
+                    System.Drawing.Image image = new Bitmap(new Bitmap(fs));
                     pictureBox2.Image = image;
                 }
             }
@@ -1480,7 +1480,7 @@ namespace ns_dotPicker
                     ret.Save(outFileName);
                     using (System.IO.FileStream fs = new System.IO.FileStream(outFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                     {
-                        System.Drawing.Image image = new Bitmap(fs);
+                        System.Drawing.Image image = new Bitmap(new Bitmap(fs));
                         pictureBox2.Image = image;
                     }
                 }

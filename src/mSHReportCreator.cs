@@ -96,6 +96,14 @@ namespace ns_dotPicker {
 						catch {
 						}
 					}
+					if(!automatically) {
+						MessageBox.Show(this,"The full report error: "+mainWnd.getError(err),"Error",
+							MessageBoxButtons.OK,MessageBoxIcon.Error);
+					}
+					button2.Visible=false;
+					button1.Text="Run";
+					button1.Enabled=true;
+					isProcessRunning=false;
 				}
 			}
 		}
@@ -166,13 +174,14 @@ namespace ns_dotPicker {
 			char[] separator={'(',' ',')'};
 
 			// Reports_nD is the current directory while the dialog is shown. It is set back to
-			// programDirectory on cancel and before the file is read.
+			// programDirectory on cancel and before the file is read. A cancel keeps the report
+			// already open.
 			System.IO.Directory.SetCurrentDirectory(programDirectory+"\\Reports_nD");
 			if(askForFileName) {
 				DialogResult result=openFileDialog1.ShowDialog();
 				if(result.Equals(DialogResult.Cancel)) {
 					System.IO.Directory.SetCurrentDirectory(programDirectory);
-					return false;
+					return openReportStatus;
 				}
 			}
 
@@ -488,7 +497,7 @@ namespace ns_dotPicker {
 		}
 
 		private void openReportToolStripMenuItem_Click(object sender, EventArgs e) {
-			openReport(true);
+			openReportStatus=openReport(true);
 		}
 
 		/// <summary>
@@ -625,11 +634,10 @@ namespace ns_dotPicker {
 														Application.DoEvents();
 													}
 
-													// Break leaves only the innermost (mainI[9]) loop.
-													// With fewer than ten sequences that loop makes a
-													// single pass, so only the current tuple is skipped.
+													// A tuple that repeats a sequence is skipped.
 													if(!chkIterator(mainI,dimesion2Run)) {
-														break;
+														mainI[9]++;
+														continue;
 													}
 													for(int l=0;l<dimesion2Run;l++) {
 														reportWorkSequencesSpace[l]=reportSequencesSpace[mainI[l]];

@@ -90,6 +90,10 @@ namespace ns_dotPicker.Tests
                         Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
                         runs.Add(Regex.Replace(ws.Read("Reports_nD", "report_nD_full.txt"), "=> Time: .*", ""));
                     };
+                    // A full report that can't be written is told, and Run stays usable.
+                    Directory.CreateDirectory(Path.Combine(ws.Dir, "Reports_nD", "report_nD_full.txt"));
+                    Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
+                    Directory.Delete(Path.Combine(ws.Dir, "Reports_nD", "report_nD_full.txt"));
                     run();
                     Workspace.Invoke(creator, "displayReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
                     Workspace.Get<OpenFileDialog>(creator, "openFileDialog1").InitialDirectory = Path.Combine(ws.Dir, "Reports_nD");
@@ -98,14 +102,53 @@ namespace ns_dotPicker.Tests
                     run();
                     run();
                     Workspace.Invoke(creator, "openReportToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                    Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
                     creator.Close();
                 };
                 ws.Click("reportCreatorToolStripMenuItem_Click");
                 Assert.StartsWith("#1      ((2 1 7) (28 27 33) CPRILMECKKDSD", fragments);
-                Assert.Equal(new[] { "Completed", "Completed", "Completed", "Probably wrong file\n(If so, please open the report_nD#1.txt file)", "The Report format error (*)" }, ws.Messages);
+                Assert.StartsWith("The full report error: \nUnauthorizedAccessException: ", ws.Messages[0]);
+                ws.Messages.RemoveAt(0);
+                Assert.Equal(new[] { "Completed", "Completed", "Completed", "Probably wrong file\n(If so, please open the report_nD#1.txt file)", "The Report format error (*)", "Please open the input report" }, ws.Messages);
                 Assert.Equal(Regex.Replace(ws.Viewed, "=> Time: .*", ""), runs[0]);
                 Assert.Equal(2, Regex.Matches(runs[0], "Averaged Pan").Count);
                 Assert.Equal(new[] { runs[0].Replace("EETI-II.seq", "OTHER.seq"), runs[1] }, runs.Skip(1));
+            }
+        }
+
+        [Fact]
+        public void WithTenSequencesTheFirstOrderingIsReportedFirst()
+        {
+            using (Workspace ws = new Workspace("a.seq", "CGCG", "b.seq", "CGCG"))
+            {
+                int[] ten = Enumerable.Range(0, 10).ToArray();
+                File.WriteAllText(Path.Combine(ws.Dir, "Reports_nD", "report_nD#1.txt"), "--- Legend ---\n" + new string('\n', 8) + "- Parameters -\n" + new string('\n', 9)
+                    + new string('#', 85) + "\n=>\n" + string.Concat(ten.Select(i => i + "\ts" + i + ".seq\n")) + "\n>\n" + string.Concat(ten.Select(i => i + "\tCGCG\n"))
+                    + "\n#1\t(" + string.Concat(ten.Select(i => " 0")) + " )\t(" + string.Concat(ten.Select(i => " 3")) + " )\tx\n\n");
+                string full = "";
+                ws.Answer = DialogResult.Yes;
+                ws.OnForm = creator =>
+                {
+                    // Breaks the run once its first block is written.
+                    Timer timer = new Timer { Interval = 100, Enabled = true };
+                    timer.Tick += (sender, e) =>
+                    {
+                        using (StreamReader reader = new StreamReader(new FileStream(Path.Combine(ws.Dir, "Reports_nD", "report_nD_full.txt"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        {
+                            full = reader.ReadToEnd();
+                        }
+                        if (full.Contains("=> Time: "))
+                        {
+                            timer.Stop();
+                            Workspace.Invoke(creator, "button2_Click", null, System.EventArgs.Empty);
+                        }
+                    };
+                    Workspace.Invoke(creator, "button1_Click", null, System.EventArgs.Empty);
+                    creator.Close();
+                };
+                ws.Click("reportCreatorToolStripMenuItem_Click");
+                Assert.Contains(string.Concat(ten.Select(i => (i + 1) + "\ts" + i + ".seq\n")), full.Replace("\r", ""));
+                Assert.Equal(new[] { "Do you really want to break?", "Completed" }, ws.Messages);
             }
         }
     }
