@@ -672,24 +672,23 @@ namespace ns_dotPicker
             // the fragments one diagonal can yield.
             int[] beginIdentityFragments = new int[sequenceX.Length + sequenceY.Length];
             int[] endIdentityFragments = new int[sequenceX.Length + sequenceY.Length];
-            String[] identityFragmentsX = new String[sequenceX.Length + sequenceY.Length];
-            String[] identityFragmentsY = new String[sequenceX.Length + sequenceY.Length];
+            String[] identityFragmentsAminoAcidLetters = new String[sequenceX.Length + sequenceY.Length];
+            String[] identityFragmentsColors = new String[sequenceX.Length + sequenceY.Length];
             int identityFragmentsNumber;
-            int current_i = 0;
-            int current_j = 0;
-            int current_k = 0;
-            int current_l = 0;
+            int beginX = 0;
+            int beginY = 0;
+            int endX = 0;
+            int endY = 0;
             String oneDiagonal;
-            String[] pixelCoordinates = { sequenceX, sequenceY };
-            String[] coordinateErrors = { "", "" };
+            String[] diagonalLetters = { "", "" };
             bool isTooMuch = false;
             // The upper diagonals include shift 0, the main diagonal.
             for (int oneShift = 0; oneShift < dotBitmap.Width; oneShift++)
             {
-                oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, true, oneShift, ref coordinateErrors);
+                oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, true, oneShift, ref diagonalLetters);
                 if (!(isEmptyDiagonal(oneDiagonal, rgbPointsAsPermanent)))
                 {
-                    identityFragmentsNumber = getDiagonalIdentityFragments(oneDiagonal, coordinateErrors[0], coordinateErrors[1], identityFragmentsX, identityFragmentsY, beginIdentityFragments, endIdentityFragments, rgbPointsAsPermanent);
+                    identityFragmentsNumber = getDiagonalIdentityFragments(oneDiagonal, diagonalLetters[0], diagonalLetters[1], identityFragmentsAminoAcidLetters, identityFragmentsColors, beginIdentityFragments, endIdentityFragments, rgbPointsAsPermanent);
                     if (identityFragmentsNumber > 0)
                     {
                         for (int ind = 0; ind < identityFragmentsNumber; ind++)
@@ -699,44 +698,44 @@ namespace ns_dotPicker
                             // point.
                             if (dimension == 2)
                             {
-                                outIdentityFragments[identityFragmentsCount] = identityFragmentsX[ind];
-                                getCoordinations(oneShift, true, beginIdentityFragments[ind], out current_i, out current_j);
-                                outIdentityCoordinatesMatrix[0, 0, identityFragmentsCount] = current_i;
-                                outIdentityCoordinatesMatrix[1, 0, identityFragmentsCount] = current_j;
-                                getCoordinations(oneShift, true, endIdentityFragments[ind], out current_k, out current_l);
-                                outIdentityCoordinatesMatrix[0, 1, identityFragmentsCount] = current_k;
-                                outIdentityCoordinatesMatrix[1, 1, identityFragmentsCount] = current_l;
+                                outIdentityFragments[identityFragmentsCount] = identityFragmentsAminoAcidLetters[ind];
+                                getCoordinations(oneShift, true, beginIdentityFragments[ind], out beginX, out beginY);
+                                outIdentityCoordinatesMatrix[0, 0, identityFragmentsCount] = beginX;
+                                outIdentityCoordinatesMatrix[1, 0, identityFragmentsCount] = beginY;
+                                getCoordinations(oneShift, true, endIdentityFragments[ind], out endX, out endY);
+                                outIdentityCoordinatesMatrix[0, 1, identityFragmentsCount] = endX;
+                                outIdentityCoordinatesMatrix[1, 1, identityFragmentsCount] = endY;
                             }
                             else
                             {
                                 // For more than two sequences, fragments that
                                 // randomIdentityFragment rejects are skipped. The count is not
                                 // incremented for them.
-                                if (randomIdentityFragment(identityFragmentsX[ind]))
+                                if (randomIdentityFragment(identityFragmentsAminoAcidLetters[ind]))
                                 {
                                     continue;
                                 }
                                 else
                                 {
-                                    outIdentityFragments[identityFragmentsCount] = identityFragmentsX[ind];
-                                    getCoordinations(oneShift, true, beginIdentityFragments[ind], out current_i, out current_j);
+                                    outIdentityFragments[identityFragmentsCount] = identityFragmentsAminoAcidLetters[ind];
+                                    getCoordinations(oneShift, true, beginIdentityFragments[ind], out beginX, out beginY);
                                     // The newest sequence goes in the last dimension slot. Earlier
                                     // slots are inherited from the parent fragment currentIdentity
                                     // and shifted by where this fragment starts and ends inside
                                     // it.
-                                    outIdentityCoordinatesMatrix[dimension - 1, 0, identityFragmentsCount] = current_i;
-                                    getCoordinations(oneShift, true, endIdentityFragments[ind], out current_k, out current_l);
-                                    outIdentityCoordinatesMatrix[dimension - 1, 1, identityFragmentsCount] = current_k;
+                                    outIdentityCoordinatesMatrix[dimension - 1, 0, identityFragmentsCount] = beginX;
+                                    getCoordinations(oneShift, true, endIdentityFragments[ind], out endX, out endY);
+                                    outIdentityCoordinatesMatrix[dimension - 1, 1, identityFragmentsCount] = endX;
                                     for (int ind_d = 0; ind_d < dimension - 1; ind_d++)
                                     {
                                         outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] = inIdentityCoordinatesMatrix[ind_d, 0, currentIdentity];
                                         outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = inIdentityCoordinatesMatrix[ind_d, 1, currentIdentity];
-                                        outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] + current_j;
-                                        // The end is pulled back by the distance from current_l to
+                                        outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] + beginY;
+                                        // The end is pulled back by the distance from endY to
                                         // the last index of sequenceY. A negative result is
                                         // clamped to 0 so that chkIdentityFragment(int,...) does
                                         // not mark the entry invalid.
-                                        outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] - (sequenceY.Length - 1 - current_l);
+                                        outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] - (sequenceY.Length - 1 - endY);
                                         if (outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] < 0)
                                         {
                                             outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = 0;
@@ -748,9 +747,9 @@ namespace ns_dotPicker
                             // loops stop. That slot is then overwritten by nothing further,
                             // because isTooMuch ends the scan.
                             identityFragmentsCount++;
-                            if (identityFragmentsCount > ((int)maxIdentityNumber - 1))
+                            if (identityFragmentsCount > (maxIdentityNumber - 1))
                             {
-                                identityFragmentsCount = (int)maxIdentityNumber - 1;
+                                identityFragmentsCount = maxIdentityNumber - 1;
                                 isTooMuch = true;
                                 break;
                             }
@@ -768,56 +767,56 @@ namespace ns_dotPicker
                 // diagonal in the upper pass.
                 for (int oneShift = 1; oneShift < dotBitmap.Height; oneShift++)
                 {
-                    oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, false, oneShift, ref coordinateErrors);
+                    oneDiagonal = getDiagonal(dotBitmap, sequenceX, sequenceY, false, oneShift, ref diagonalLetters);
                     if (!(isEmptyDiagonal(oneDiagonal, rgbPointsAsPermanent)))
                     {
-                        identityFragmentsNumber = getDiagonalIdentityFragments(oneDiagonal, coordinateErrors[0], coordinateErrors[1], identityFragmentsX, identityFragmentsY, beginIdentityFragments, endIdentityFragments, rgbPointsAsPermanent);
+                        identityFragmentsNumber = getDiagonalIdentityFragments(oneDiagonal, diagonalLetters[0], diagonalLetters[1], identityFragmentsAminoAcidLetters, identityFragmentsColors, beginIdentityFragments, endIdentityFragments, rgbPointsAsPermanent);
                         if (identityFragmentsNumber > 0)
                         {
                             for (int ind = 0; ind < identityFragmentsNumber; ind++)
                             {
                                 if (dimension == 2)
                                 {
-                                    outIdentityFragments[identityFragmentsCount] = identityFragmentsX[ind];
-                                    getCoordinations(oneShift, false, beginIdentityFragments[ind], out current_i, out current_j);
-                                    outIdentityCoordinatesMatrix[0, 0, identityFragmentsCount] = current_i;
-                                    outIdentityCoordinatesMatrix[1, 0, identityFragmentsCount] = current_j;
-                                    getCoordinations(oneShift, false, endIdentityFragments[ind], out current_k, out current_l);
-                                    outIdentityCoordinatesMatrix[0, 1, identityFragmentsCount] = current_k;
-                                    outIdentityCoordinatesMatrix[1, 1, identityFragmentsCount] = current_l;
+                                    outIdentityFragments[identityFragmentsCount] = identityFragmentsAminoAcidLetters[ind];
+                                    getCoordinations(oneShift, false, beginIdentityFragments[ind], out beginX, out beginY);
+                                    outIdentityCoordinatesMatrix[0, 0, identityFragmentsCount] = beginX;
+                                    outIdentityCoordinatesMatrix[1, 0, identityFragmentsCount] = beginY;
+                                    getCoordinations(oneShift, false, endIdentityFragments[ind], out endX, out endY);
+                                    outIdentityCoordinatesMatrix[0, 1, identityFragmentsCount] = endX;
+                                    outIdentityCoordinatesMatrix[1, 1, identityFragmentsCount] = endY;
                                 }
                                 else
                                 {
-                                    if (randomIdentityFragment(identityFragmentsX[ind]))
+                                    if (randomIdentityFragment(identityFragmentsAminoAcidLetters[ind]))
                                     {
                                         continue;
                                     }
                                     else
                                     {
-                                        outIdentityFragments[identityFragmentsCount] = identityFragmentsX[ind];
-                                        getCoordinations(oneShift, false, beginIdentityFragments[ind], out current_i, out current_j);
+                                        outIdentityFragments[identityFragmentsCount] = identityFragmentsAminoAcidLetters[ind];
+                                        getCoordinations(oneShift, false, beginIdentityFragments[ind], out beginX, out beginY);
                                         // In the lower pass the new sequence's coordinate is taken
-                                        // from y (current_j / current_l) rather than x, because
+                                        // from y (beginY / endY) rather than x, because
                                         // the diagonal starts on the y axis.
-                                        outIdentityCoordinatesMatrix[dimension - 1, 0, identityFragmentsCount] = current_j;
-                                        getCoordinations(oneShift, false, endIdentityFragments[ind], out current_k, out current_l);
-                                        outIdentityCoordinatesMatrix[dimension - 1, 1, identityFragmentsCount] = current_l;
+                                        outIdentityCoordinatesMatrix[dimension - 1, 0, identityFragmentsCount] = beginY;
+                                        getCoordinations(oneShift, false, endIdentityFragments[ind], out endX, out endY);
+                                        outIdentityCoordinatesMatrix[dimension - 1, 1, identityFragmentsCount] = endY;
                                         for (int ind_d = 0; ind_d < dimension - 1; ind_d++)
                                         {
                                             outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] = inIdentityCoordinatesMatrix[ind_d, 0, currentIdentity];
                                             outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = inIdentityCoordinatesMatrix[ind_d, 1, currentIdentity];
-                                            outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] + current_j;
+                                            outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 0, identityFragmentsCount] + beginY;
                                             // Unlike the upper pass, this subtracts
-                                            // sequenceY.Length - current_l with no -1 and no clamp
+                                            // sequenceY.Length - endY with no -1 and no clamp
                                             // to 0. The end can therefore become negative here.
-                                            outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] - (sequenceY.Length - current_l);
+                                            outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] = outIdentityCoordinatesMatrix[ind_d, 1, identityFragmentsCount] - (sequenceY.Length - endY);
                                         }
                                     }
                                 }
                                 identityFragmentsCount++;
-                                if (identityFragmentsCount > ((int)maxIdentityNumber - 1))
+                                if (identityFragmentsCount > (maxIdentityNumber - 1))
                                 {
-                                    identityFragmentsCount = (int)maxIdentityNumber - 1;
+                                    identityFragmentsCount = maxIdentityNumber - 1;
                                     isTooMuch = true;
                                     break;
                                 }
