@@ -193,19 +193,16 @@ namespace ns_dotPicker
         }
 
         /// <summary>
-        /// Returns lower-case AARRGGBB hex, for example opaque red gives "ffff0000". The alpha byte
-        /// is included because myColorSharpWriting is fixed to true.
+        /// Returns lower-case AARRGGBB hex, for example opaque red gives "ffff0000".
         /// </summary>
         private static string ColorToHexString(System.Drawing.Color myColor)
         {
-            bool myColorSharpWriting = true;
-            string messageHtmlColour = string.Format("{0}{1}{2}{3}",
-                myColorSharpWriting ? myColor.A.ToString("X2") : string.Empty,
+            return string.Format("{0}{1}{2}{3}",
+                myColor.A.ToString("X2"),
                 myColor.R.ToString("X2"),
                 myColor.G.ToString("X2"),
                 myColor.B.ToString("X2")
-                );
-            return messageHtmlColour.ToLower();
+                ).ToLower();
         }
 
         private void MainWnd_Load(object sender, EventArgs e)
