@@ -1064,14 +1064,7 @@ namespace ns_dotPicker
         private Bitmap cleanNoices(Bitmap dotBitmap, string sequenceX, string sequenceY, string outFileName, int dimension,
             int rgbPointsAsPermanent, bool onlyRemoveShortFragments)
         {
-            Bitmap ret = null;
-            string[] sequenceSpace = { "", "" };
-
-            ret = (Bitmap)dotBitmap.Clone();
-
-            // The noise cleaning clones its input again, so the clone made above is never
-            // modified.
-            ret = cleanNoicesIdentityFragments(ret, sequenceX, sequenceY, rgbPointsAsPermanent, onlyRemoveShortFragments);
+            Bitmap ret = cleanNoicesIdentityFragments(dotBitmap, sequenceX, sequenceY, rgbPointsAsPermanent, onlyRemoveShortFragments);
 
             if ((dimension == 2) || ((dimension > 2) && cleanedmatricesToolStripMenuItem.Checked))
             {
@@ -1512,7 +1505,6 @@ namespace ns_dotPicker
             points = 0;
             pointsR = 0;
             pointsW = 0;
-            pointsR = 0;
             pointsY = 0;
             pointsG = 0;
             pointsB = 0;
