@@ -799,7 +799,7 @@ namespace ns_dotPicker
             int lngth;
             int n;
             int pointsR, pointsB, pointsY, pointsG;
-            bool isRedPoint, isRedYellowPoint;
+            bool isNoise, isRedYellowPoint;
 
             int identityFragmentsCount = getDiagonalIdentityFragments(diagonal, null, null, null, null, beginPositions, endPositions, rgbPointsAsPermanent);
             if (identityFragmentsCount <= 0)
@@ -892,13 +892,13 @@ namespace ns_dotPicker
                             n = pointsR;
                         }
 
-                        isRedPoint = false;
+                        isNoise = false;
 
                         // A fragment that has fewer coloured cells than shortFragmentLength is
                         // removed without computing a probability.
                         if (lngth < shortFragmentLength)
                         {
-                            isRedPoint = true;
+                            isNoise = true;
                         }
                         else
                         {
@@ -907,11 +907,11 @@ namespace ns_dotPicker
                             // arisen by chance, so it is treated as noise and whitened.
                             if (probability > significanceProbabilityThreshold)
                             {
-                                isRedPoint = true;
+                                isNoise = true;
                             }
                         }
 
-                        if (isRedPoint)
+                        if (isNoise)
                         {
                             for (int cnt = beginPositions[fragment]; cnt <= endPositions[fragment]; cnt++)
                             {
