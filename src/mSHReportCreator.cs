@@ -377,15 +377,15 @@ namespace ns_dotPicker {
 						// Splitting on '(', ' ' and ')' and keeping only the tokens that parse as
 						// integers normalises "((3 10 7))" to "3 10 7". Empty tokens throw in
 						// Convert.ToInt32 and are skipped.
-						string[] bsss=ss[1].Split(separator);
-						string[] essss=ss[2].Split(separator);
-						string[] ssss=ss[3].Split(separator);
+						string[] beginTokens=ss[1].Split(separator);
+						string[] endTokens=ss[2].Split(separator);
+						string[] fragmentTokens=ss[3].Split(separator);
 
 						reportBeginIdentityFragments[reportIdentityFragmentsCount]="";
 						bool must=false;
-						for(int i=0;i<bsss.Length;i++) {
+						for(int i=0;i<beginTokens.Length;i++) {
 							try {
-								int bi=Convert.ToInt32(bsss[i]);
+								int bi=Convert.ToInt32(beginTokens[i]);
 								if(must) {
 									reportBeginIdentityFragments[reportIdentityFragmentsCount]+=" ";
 								}
@@ -398,9 +398,9 @@ namespace ns_dotPicker {
 
 						reportEndIdentityFragments[reportIdentityFragmentsCount]="";
 						must=false;
-						for(int i=0;i<essss.Length;i++) {
+						for(int i=0;i<endTokens.Length;i++) {
 							try {
-								int ei=Convert.ToInt32(essss[i]);
+								int ei=Convert.ToInt32(endTokens[i]);
 								if(must) {
 									reportEndIdentityFragments[reportIdentityFragmentsCount]+=" ";
 								}
@@ -411,7 +411,7 @@ namespace ns_dotPicker {
 							}
 						}
 						
-						reportIdentityFragmentsInformation[reportIdentityFragmentsCount]=ssss[0];
+						reportIdentityFragmentsInformation[reportIdentityFragmentsCount]=fragmentTokens[0];
 						reportIdentityFragmentsCount=reportIdentityFragmentsCount+1;
 
 					}
@@ -537,11 +537,11 @@ namespace ns_dotPicker {
 			int offsetCommon=0;
 			int alignmentOffset=0;
 			int semihomologyLength;
-			int iRun;	
-			long ll=DateTime.Now.Ticks;
+			int calculatedR;	
+			long lastTicks=DateTime.Now.Ticks;
 			double panAveraged=1.0;
 			double mergedPan=1.0;
-			int nbOrderError=10;
+			int maxOrderedSequences=10;
 			int dimesion2Run;
 
 			if(!openReportStatus) {
@@ -558,8 +558,8 @@ namespace ns_dotPicker {
 			// Capped at ten because exactly ten nested counters (mainI[0..9]) exist. Sequences
 			// past the tenth keep their original place and are never permuted.
 			dimesion2Run=dimension;
-			if(dimesion2Run>nbOrderError) {
-				dimesion2Run=nbOrderError;
+			if(dimesion2Run>maxOrderedSequences) {
+				dimesion2Run=maxOrderedSequences;
 			}
 
 			button1.Enabled=false;
@@ -583,7 +583,7 @@ namespace ns_dotPicker {
 			// The first dimesion2Run counters each run from 0 to dimesion2Run-1, and the rest run
 			// exactly once at 0. The ten loops therefore visit d^d tuples, and chkIterator keeps
 			// only the d! orderings. For d=3 that is 27 tuples and 6 orderings.
-			for(int cnt=0;cnt<nbOrderError;cnt++) {
+			for(int cnt=0;cnt<maxOrderedSequences;cnt++) {
 				if(cnt<dimesion2Run) {
 					mainITo[cnt]=dimesion2Run;
 				}
@@ -623,8 +623,8 @@ namespace ns_dotPicker {
 													// are pumped. Without this DoEvents a Break click is
 													// never handled, so isBreak would never be set
 													// during a run.
-													if( ((DateTime.Now.Ticks-ll)/10000.0)>1000.0 ) {
-														ll=DateTime.Now.Ticks;
+													if( ((DateTime.Now.Ticks-lastTicks)/10000.0)>1000.0 ) {
+														lastTicks=DateTime.Now.Ticks;
 														if(button1.Text.Equals("Please")) {
 															button1.Text="wait...";
 														}
@@ -686,8 +686,8 @@ namespace ns_dotPicker {
 								
 															if(mainWnd.getAveragedPanWriting()) {
 																semihomologyLength=0;
-																iRun=mainWnd.getCalculatedR(beginPositionCommon, endPositionCommon, offsetCommon, alignmentOffset, ref semihomologyLength);
-																panAveraged*=mainWnd.shAnalyser.compute_Pan(mainWnd.xValue, semihomologyLength, iRun);
+																calculatedR=mainWnd.getCalculatedR(beginPositionCommon, endPositionCommon, offsetCommon, alignmentOffset, ref semihomologyLength);
+																panAveraged*=mainWnd.shAnalyser.compute_Pan(mainWnd.xValue, semihomologyLength, calculatedR);
 															}
 															reportSemihomologyIdentityFragments[identityFragmentNo]=semihomologySequence;
 
