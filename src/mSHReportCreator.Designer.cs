@@ -226,8 +226,8 @@ namespace ns_dotPicker {
 			this.Name="mSHReportCreator";
 			this.StartPosition=System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text="Report Creator";
-			this.Load+=new System.EventHandler(this.mSHReportAnalyser_Load);
-			this.FormClosing+=new System.Windows.Forms.FormClosingEventHandler(this.mSHReportAnalyser_FormClosing);
+			this.Load+=new System.EventHandler(this.mSHReportCreator_Load);
+			this.FormClosing+=new System.Windows.Forms.FormClosingEventHandler(this.mSHReportCreator_FormClosing);
 			this.splitContainer2.Panel1.ResumeLayout(false);
 			this.splitContainer2.Panel1.PerformLayout();
 			this.splitContainer2.Panel2.ResumeLayout(false);

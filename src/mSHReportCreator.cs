@@ -108,7 +108,7 @@ namespace ns_dotPicker {
 			}
 		}
 
-		private void mSHReportAnalyser_Load(object sender, EventArgs e) {
+		private void mSHReportCreator_Load(object sender, EventArgs e) {
 
 			// The form is shown and painted before the blocking report read.
 			this.Visible=true;
@@ -504,7 +504,7 @@ namespace ns_dotPicker {
 		/// Closing is refused while button1 is disabled (loading or running) unless in automatic
 		/// mode. The current directory is restored either way.
 		/// </summary>
-		private void mSHReportAnalyser_FormClosing(object sender, FormClosingEventArgs e) {
+		private void mSHReportCreator_FormClosing(object sender, FormClosingEventArgs e) {
 			if(!automatically) {
 				if(!button1.Enabled) {
 					e.Cancel=true;
@@ -512,7 +512,7 @@ namespace ns_dotPicker {
 				}
 			}
 			System.IO.Directory.SetCurrentDirectory(programDirectory);
-		}//->mSHReportAnalyser_FormClosing
+		}//->mSHReportCreator_FormClosing
 
 		/// <summary>
 		/// Returns true when the first workDimension entries are pairwise distinct. For
@@ -850,5 +850,5 @@ fineBuclu:
 				isBreak=true;
 			}
 		}
-	}//->mSHReportCareator
+	}//->mSHReportCreator
 }
